@@ -58,6 +58,7 @@ namespace RemoteOperation
 		private System.Windows.Forms.ToolStripMenuItem tsmLogoff;
 		private System.Windows.Forms.ToolStripMenuItem tsmiShutdown;
 		private System.Windows.Forms.ToolStripMenuItem tsmiReboot;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemView;
 		
 		// 获取本类的容器
 		private System.ComponentModel.IContainer components = null;
@@ -101,10 +102,10 @@ namespace RemoteOperation
 			// Hex formatting prints the highest byte first, so the string holds the address bytes
 			// last to first. The pairs below are read back in reverse to restore the order. For
 			// example, 00-1A-2B-3C-4D-5E is stored as 0x5E4D3C2B1A00 and prints as "5E4D3C2B1A00".
-			string tmpmac = mac.ToString("X4");
-			// Only a 12-digit hex string (six bytes) is split. Any other length, including "0000"
-			// when nothing was filled in, gives "".
-			if (tmpmac!="0000" && tmpmac.Length==12)
+			string tmpmac = mac.ToString("X12");
+			// Padded to twelve digits (six bytes), so a last byte below 0x10 keeps its leading
+			// zeros. All zeros, when nothing was filled in, gives "".
+			if (tmpmac!="000000000000" && tmpmac.Length==12)
             {
                 string   m_playHead   =   tmpmac.Substring(10,2);
                 string   m_two   =   tmpmac.Substring(8,2);
@@ -386,7 +387,7 @@ namespace RemoteOperation
 		private void wakeupAll()
 		{			
 			// Runs on the trd thread, so the progress bar is updated only through the delegate
-			// wrappers. The percentage is taken before k is incremented, so it peaks at (n-1)/n.
+			// wrappers. The percentage is taken after row k is counted, so it reaches 100.
 			int selectedCount = dgvHostInfo.SelectedRows.Count;
 			int k = 0;
 			showProgressBarDelegate(true);
@@ -394,9 +395,9 @@ namespace RemoteOperation
 			{
 				String mac = row.Cells[3].Value.ToString().Trim(); 
 				RemoteOperation.wakeup(mac);
+				k++;
 				int percent = (int)(((double)k)/((double)selectedCount)*100);
 				changeProgressBarDelegate(percent);
-				k++;
 			}
 			showProgressBarDelegate(false);
 		}
@@ -498,9 +499,8 @@ namespace RemoteOperation
 			String ipAdd = dgvHostInfo.Rows[selRowIndex].Cells[2].Value.ToString().Trim();
 			String domain = dgvHostInfo.Rows[selRowIndex].Cells[4].Value.ToString().Trim();
 			
-			// No space is written between the IP and MAC addresses.
 			String content = sequenceNum + " " + hostname + " "
-				+ ipAdd + macAdd + " "+domain;
+				+ ipAdd + " " + macAdd + " "+domain;
 			Clipboard.SetDataObject(content,true);
 		}
 
@@ -734,6 +734,7 @@ namespace RemoteOperation
 			this.tsmiShutdown = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsmiReboot = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsmLogoff = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItemView = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.menuItemCopyIP = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemCopyMac = new System.Windows.Forms.ToolStripMenuItem();
@@ -920,6 +921,7 @@ namespace RemoteOperation
             this.tsmiShutdown,
             this.tsmiReboot,
             this.tsmLogoff,
+            this.toolStripMenuItemView,
             this.tsSeparator,
             this.menuItemCopyIP,
             this.menuItemCopyMac,
@@ -975,6 +977,13 @@ namespace RemoteOperation
 			this.tsmLogoff.Size = new System.Drawing.Size(183, 22);
 			this.tsmLogoff.Text = "远程注销";
 			this.tsmLogoff.Click += new System.EventHandler(this.tsmLogoff_Click);
+			// 
+			// toolStripMenuItemView
+			// 
+			this.toolStripMenuItemView.Name = "toolStripMenuItemView";
+			this.toolStripMenuItemView.Size = new System.Drawing.Size(183, 22);
+			this.toolStripMenuItemView.Text = "查看主机信息";
+			this.toolStripMenuItemView.Click += new System.EventHandler(this.toolStripMenuItemView_Click);
 			// 
 			// tsSeparator
 			// 
