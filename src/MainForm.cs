@@ -337,13 +337,14 @@ namespace RemoteOperation
 			if (e.Button == MouseButtons.Right)
 			{
 				// With more than one row selected, the bulk menu (wake, shut down or reboot all,
-				// export) is shown. Otherwise the single-host menu acts on the current cell's row.
+				// export) is shown. Otherwise the single-host menu acts on the current cell's row,
+				// and is not shown when there is no current cell (an empty list).
 				if (dgvHostInfo.SelectedRows.Count>1)
 				{
 					contextMenuStripAll.Visible = true;
 					contextMenuStripAll.Show(MousePosition.X, MousePosition.Y);
 				}
-				else
+				else if (dgvHostInfo.CurrentCell != null)
 				{
 					contextMenuStrip.Visible = true;
 					contextMenuStrip.Show(MousePosition.X, MousePosition.Y);
@@ -384,14 +385,15 @@ namespace RemoteOperation
 		}
 
 		// 唤醒所有
-		private void wakeupAll()
+		private void wakeupAll(DataGridViewRow[] rows)
 		{			
 			// Runs on the trd thread, so the progress bar is updated only through the delegate
-			// wrappers. The percentage is taken after row k is counted, so it reaches 100.
-			int selectedCount = dgvHostInfo.SelectedRows.Count;
+			// wrappers, and the rows were taken from the selection on the UI thread. The
+			// percentage is taken after row k is counted, so it reaches 100.
+			int selectedCount = rows.Length;
 			int k = 0;
 			showProgressBarDelegate(true);
-			foreach (DataGridViewRow row in dgvHostInfo.SelectedRows)	
+			foreach (DataGridViewRow row in rows)	
 			{
 				String mac = row.Cells[3].Value.ToString().Trim(); 
 				RemoteOperation.wakeup(mac);
@@ -406,7 +408,9 @@ namespace RemoteOperation
 		private void ToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// The thread is kept in trd so that FormClosing can abort it if it is still running.
-			trd = new Thread(new ThreadStart(wakeupAll));
+			DataGridViewRow[] rows = new DataGridViewRow[dgvHostInfo.SelectedRows.Count];
+			dgvHostInfo.SelectedRows.CopyTo(rows, 0);
+			trd = new Thread(delegate() { wakeupAll(rows); });
 			trd.Start();
 		}
 
@@ -493,11 +497,11 @@ namespace RemoteOperation
 		{
 			int selRowIndex = dgvHostInfo.CurrentCell.RowIndex;
 
-			String sequenceNum = dgvHostInfo.Rows[selRowIndex].Cells[0].Value.ToString().Trim();
+			String sequenceNum = Convert.ToString(dgvHostInfo.Rows[selRowIndex].Cells[0].Value).Trim();
 			String hostname = dgvHostInfo.Rows[selRowIndex].Cells[1].Value.ToString().Trim();
 			String macAdd = dgvHostInfo.Rows[selRowIndex].Cells[3].Value.ToString().Trim();
 			String ipAdd = dgvHostInfo.Rows[selRowIndex].Cells[2].Value.ToString().Trim();
-			String domain = dgvHostInfo.Rows[selRowIndex].Cells[4].Value.ToString().Trim();
+			String domain = Convert.ToString(dgvHostInfo.Rows[selRowIndex].Cells[4].Value).Trim();
 			
 			String content = sequenceNum + " " + hostname + " "
 				+ ipAdd + " " + macAdd + " "+domain;
@@ -590,11 +594,11 @@ namespace RemoteOperation
 				m_SWriter = new StreamWriter(saveFileName);
 				foreach (DataGridViewRow row in dgvHostInfo.Rows)
 				{
-					String sequenceNum = row.Cells[0].Value.ToString().Trim();
-					String hostname = row.Cells[1].Value.ToString().Trim();
-					String macAdd = row.Cells[3].Value.ToString().Trim();
-					String ipAdd = row.Cells[2].Value.ToString().Trim();
-					String desc = row.Cells[4].Value.ToString().Trim();
+					String sequenceNum = Convert.ToString(row.Cells[0].Value).Trim();
+					String hostname = Convert.ToString(row.Cells[1].Value).Trim();
+					String macAdd = Convert.ToString(row.Cells[3].Value).Trim();
+					String ipAdd = Convert.ToString(row.Cells[2].Value).Trim();
+					String desc = Convert.ToString(row.Cells[4].Value).Trim();
 					// An empty host name or description is written as a single space. This keeps
 					// each line at five '$'-separated fields when it is split on load.
 					if (hostname==null || hostname=="")
@@ -608,6 +612,8 @@ namespace RemoteOperation
 			}
 			catch(Exception exp)
 			{
+				if (m_SWriter != null)
+					m_SWriter.Close();
 				exp.ToString();
 			}
 
@@ -640,15 +646,16 @@ namespace RemoteOperation
 
 			try
 			{
-				// Each line is split on '$' and the parts fill the columns in order. A missing or
-				// unreadable file just leaves the grid empty, because the exception is ignored.
+				// Each line is split on '$' into at most five parts that fill the columns in order, so
+				// a '$' typed into the description stays in it. A missing or unreadable file just
+				// leaves the grid empty, because the exception is ignored.
 				StreamReader reader = new StreamReader(saveFileName);
 				
 				String line;
 				String[] datarow=new string[5];
 				while ((line=reader.ReadLine())!=null)
 				{
-					datarow = line.Split('$');
+					datarow = line.Split(new char[] {'$'}, 5);
 					DataGridViewRowCollection collection = dgvHostInfo.Rows;
 					collection.Add(datarow);
 				}

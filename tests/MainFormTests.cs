@@ -158,11 +158,21 @@ namespace RemoteOperation.Tests
 			Assert.AreEqual(2, grid.Rows.Count);
 			Assert.AreEqual("00-1A-2B-3C-4D-0E", grid.Rows[1].Cells[3].Value);
 			grid.Rows.Add("3", "", "127.0.0.3", "00-00-00-00-00-01", "");
+			grid.Rows.Add("4", "pc4", "127.0.0.4", "00-00-00-00-00-04", "a$b");
 			form.Close();
 			CollectionAssert.AreEqual(new String[] {
 				"1$pc1$127.0.0.1$00-1A-2B-3C-4D-5E$ ",
 				"2$pc2$127.0.0.2$00-1A-2B-3C-4D-0E$office",
-				"3$ $127.0.0.3$00-00-00-00-00-01$ " }, File.ReadAllLines("RMTHosts.dat"));
+				"3$ $127.0.0.3$00-00-00-00-00-01$ ",
+				"4$pc4$127.0.0.4$00-00-00-00-00-04$a$b" }, File.ReadAllLines("RMTHosts.dat"));
+
+			// 再次打开，描述中的$保留在描述里
+			form = new MainForm();
+			form.Show();
+			pump(delegate { return log().Length == 1; });
+			grid = (DataGridView)field(form, "dgvHostInfo");
+			Assert.AreEqual(4, grid.Rows.Count);
+			Assert.AreEqual("a$b", grid.Rows[3].Cells[4].Value);
 		}
 
 		[Test]
@@ -387,6 +397,12 @@ namespace RemoteOperation.Tests
 			Assert.AreEqual("00-1A-2B-3C-4D-0E", Clipboard.GetText());
 			click("tlmenuItemCopyAll");
 			Assert.AreEqual("2 pc2 127.0.0.2 00-1A-2B-3C-4D-0E office", Clipboard.GetText());
+
+			// 空表格上右键表头，没有当前行，不弹出单机菜单
+			grid.Rows.Clear();
+			MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0);
+			form.GetType().GetMethod("dgvHostInfo_CellMouseDown", ANY).Invoke(form, new Object[] { grid, new DataGridViewCellMouseEventArgs(1, -1, 5, 5, right) });
+			Assert.IsFalse(((ContextMenuStrip)field(form, "contextMenuStrip")).Visible);
 		}
 
 		[Test]
