@@ -107,13 +107,13 @@ namespace RemoteOperation
 			// zeros. All zeros, when nothing was filled in, gives "".
 			if (tmpmac!="000000000000" && tmpmac.Length==12)
             {
-                string   m_playHead   =   tmpmac.Substring(10,2);
+                string   m_first   =   tmpmac.Substring(10,2);
                 string   m_two   =   tmpmac.Substring(8,2);
                 string   m_three =   tmpmac.Substring(6,2);
                 string   m_four =   tmpmac.Substring(4,2);
                 string   m_five =   tmpmac.Substring(2,2);
                 string   m_last =   tmpmac.Substring(0,2);
-                macAddress = m_playHead + "-" + m_two + "-" + m_three + "-" 
+                macAddress = m_first + "-" + m_two + "-" + m_three + "-" 
 					+ m_four + "-" + m_five + "-" + m_last;
             }
 			else 
