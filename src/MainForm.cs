@@ -30,7 +30,7 @@ namespace RemoteOperation
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemShut;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemReboot;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripAll;
-		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem menuItemWakeupAll;
 		private System.Windows.Forms.ToolStripMenuItem menuItemShutdownAll;
 		private System.Windows.Forms.ToolStripMenuItem menuItemRebootAll;
 		private System.Windows.Forms.StatusStrip statusStrip1;
@@ -405,7 +405,7 @@ namespace RemoteOperation
 		}
 
         // 唤醒所有计算机
-		private void ToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void menuItemWakeupAll_Click(object sender, System.EventArgs e)
 		{
 			// The thread is kept in trd so that FormClosing can abort it if it is still running.
 			DataGridViewRow[] rows = new DataGridViewRow[dgvHostInfo.SelectedRows.Count];
@@ -748,7 +748,7 @@ namespace RemoteOperation
 			this.tlmenuItemCopyAll = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsSeparatorAll = new System.Windows.Forms.ToolStripSeparator();
 			this.contextMenuStripAll = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemWakeupAll = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemShutdownAll = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemRebootAll = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsmExport = new System.Windows.Forms.ToolStripMenuItem();
@@ -1029,7 +1029,7 @@ namespace RemoteOperation
 			// contextMenuStripAll
 			// 
 			this.contextMenuStripAll.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripMenuItem,
+            this.menuItemWakeupAll,
             this.menuItemShutdownAll,
             this.menuItemRebootAll,
             this.tsSeparatorAll,
@@ -1037,14 +1037,14 @@ namespace RemoteOperation
 			this.contextMenuStripAll.Name = "contextMenuStripAll";
 			this.contextMenuStripAll.Size = new System.Drawing.Size(196, 98);
 			// 
-			// ToolStripMenuItem
+			// menuItemWakeupAll
 			// 
-			this.ToolStripMenuItem.Name = "ToolStripMenuItem";
-			this.ToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.W | System.Windows.Forms.Keys.Shift) 
+			this.menuItemWakeupAll.Name = "menuItemWakeupAll";
+			this.menuItemWakeupAll.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.W | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.Control)));
-			this.ToolStripMenuItem.Size = new System.Drawing.Size(195, 22);
-			this.ToolStripMenuItem.Text = "全部唤醒";
-			this.ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Click);
+			this.menuItemWakeupAll.Size = new System.Drawing.Size(195, 22);
+			this.menuItemWakeupAll.Text = "全部唤醒";
+			this.menuItemWakeupAll.Click += new System.EventHandler(this.menuItemWakeupAll_Click);
 			// 
 			// menuItemShutdownAll
 			// 

@@ -278,7 +278,7 @@ namespace RemoteOperation.Tests
 				CollectionAssert.AreEqual(new String[] { "00-1A-2B-3C-4D-0E" }, receive(listener, 1));
 
 				selectRows(0, 1);
-				click("ToolStripMenuItem");
+				click("menuItemWakeupAll");
 				CollectionAssert.AreEquivalent(new String[] { "00-1A-2B-3C-4D-5E", "00-1A-2B-3C-4D-0E" }, receive(listener, 2));
 				Thread trd = (Thread)field(form, "trd");
 				pump(delegate { return !trd.IsAlive; });
