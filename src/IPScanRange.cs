@@ -7,7 +7,7 @@ namespace RemoteOperation
 	/// </summary>
 	public class IPScanRange
 	{
-		public String IPForm;
+		public String IPFrom;
 		public String IPTo;
 		public String NetMask;
 	}

@@ -178,12 +178,12 @@ namespace RemoteOperation
 			}
 
 			//对话框中没有输入就不开始扫描
-			if (Range.IPForm.Trim()=="..." || Range.IPTo.Trim()=="...")
+			if (Range.IPFrom.Trim()=="..." || Range.IPTo.Trim()=="...")
 			{
 				return ;
 			}
 
-			String startip = Range.IPForm; 
+			String startip = Range.IPFrom; 
 			String endip = Range.IPTo;
 			String maskIP = Range.NetMask;
 			uint stips, enips;

@@ -28,7 +28,7 @@ namespace RemoteOperation
 		// 确定：写回扫描范围
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			range.IPForm = tbFrom.Text;
+			range.IPFrom = tbFrom.Text;
 			range.IPTo = tbTo.Text;
 			range.NetMask = tbMask.Text;
 		}
