@@ -230,7 +230,7 @@ namespace RemoteOperation
 				{
 					try
 					{
-						ip = new IPAddress((long)(uint)IPAddress.NetworkToHostOrder((int)stips)).ToString();  
+						ip = new IPAddress((uint)IPAddress.NetworkToHostOrder((int)stips)).ToString();  
 						// When the reverse lookup throws, the row is still added, with "Unknown"
 						// as the host name.
 						domain = (Dns.GetHostEntry(ip)).HostName;
